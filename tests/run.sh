@@ -5,7 +5,7 @@ passed=0 failed=0
 check() {
 	want=$1
 	shift
-	got=$(xvfb-run -a mono bin/DeviceFixer.exe "$@" 2>&1)
+	got=$(xvfb-run -a mono bin/DeviceFixer.exe "$@")
 	if [ "$got" = "$want" ]; then passed=$((passed + 1)); else failed=$((failed + 1)); printf 'FAIL %s:\n%s\n' "$*" "$got"; fi
 }
 check 'A: disabled
