@@ -1,5 +1,5 @@
 #!/bin/sh
-# Runs bin/DeviceFixer.exe as the README's start command does and compares its whole output.
+# Runs bin/DeviceFixer.exe as the README's start command does and compares all it prints to stdout.
 PATH=$PWD/stubs:$PATH
 passed=0 failed=0
 check() {
